@@ -1,0 +1,240 @@
+using System;
+using System.Collections;
+using UnityEngine;
+using Boo.Lang.Runtime;
+
+[Serializable]
+public class mechanic : MonoBehaviour
+{
+    [NonSerialized]
+    public static bool ingame;
+
+    [NonSerialized]
+    public static bool startgame = true;
+
+    [NonSerialized]
+    public static int durchlauf = -1;
+
+    [NonSerialized]
+    public static int segmentonair;
+
+    [NonSerialized]
+    public static bool gameover;
+
+    [NonSerialized]
+    public static bool reset;
+
+    [NonSerialized]
+    public static bool endscreen;
+
+    [NonSerialized]
+    public static int score;
+
+    [NonSerialized]
+    public static float scoredouble;
+
+    [NonSerialized]
+    public static int highscore;
+
+    [NonSerialized]
+    public static float rest;
+
+    [NonSerialized]
+    public static float abweichung;
+
+    [NonSerialized]
+    public static float multiplikator;
+
+    [NonSerialized]
+    public static float scorereset;
+
+    public GameObject playerControlls;
+
+    public virtual void Start()
+    {
+        ingame = true;
+    }
+
+    public virtual void Update()
+    {
+        float num = rest = cameramove.campos % 1.6f;
+        segmentonair = (int)(cameramove.campos / 1.6f);
+        segmentonair += 2;
+        if (gameover)
+        {
+            if (controller.special)
+            {
+                cameramove.gamespeed = 2f;
+                controller.special = false;
+            }
+            else
+            {
+                cameramove.gamespeed -= Time.deltaTime * 5f;
+            }
+            if ((double)cameramove.gamespeed < 0.0)
+            {
+                cameramove.gamespeed = 0f;
+            }
+            bgmove.speed = cameramove.gamespeed;
+        }
+        if (!gameover)
+        {
+            if (!((double)cameramove.gamespeed > 2.0) && (!((double)cameramove.gamespeed <= 1.0)))
+            {
+                scoredouble += 2f * Time.deltaTime;
+            }
+            if (controller.special)
+            {
+                scoredouble += multiplikator * Time.deltaTime;
+                if ((double)multiplikator <= 100.0)
+                {
+                    multiplikator += Time.deltaTime * 500f;
+                }
+                else if ((double)multiplikator > 100.0)
+                {
+                    multiplikator += Time.deltaTime * 10000f;
+                }
+            }
+            else
+            {
+                multiplikator = 0f;
+            }
+            score = (int)scoredouble;
+        }
+        if (reset)
+        {
+            scoredouble -= scorereset / 5f * Time.deltaTime;
+            if ((double)scoredouble < 1.0)
+            {
+                scoredouble = 0f;
+            }
+        }
+    }
+
+    public static IEnumerator restart()
+    {
+        ControlInstructions controlInstructions = (ControlInstructions)UnityEngine.Object.FindObjectOfType(typeof(ControlInstructions));
+        if (controlInstructions != null)
+        {
+            controlInstructions.endInstructions();
+        }
+        camshake.reset = true;
+        int num = durchlauf;
+        int num2 = num + 1;
+        durchlauf = num2;
+        buildworld.addend();
+        ingame = false;
+        yield return new UnityEngine.WaitForSeconds(2f);
+        endscreen = true;
+        gameover = false;
+        bgmove.speed = 1f;
+        yield return new UnityEngine.WaitForSeconds(2f);
+        doHighscoreChecks();
+        doArchievementChecks();
+        menu.einblenden = true;
+        showBuyMenuIfPlayedEnoughTimes();
+        increasePlayCounter();
+        stopEveryplayRecording();
+        setIsActiveOfPlayerControls(false);
+    }
+
+    private static void doHighscoreChecks()
+    {
+        score_gui score_gui = (score_gui)UnityEngine.Object.FindObjectOfType(typeof(score_gui));
+        int @int = PlayerPrefs.GetInt("highscore", 0);
+        int num = score;
+        int num2 = @int;
+        if (num > num2)
+        {
+            score_gui.setVisibilityOfHighscoreBadge(true);
+            PlayerPrefs.SetInt("highscore", score);
+        }
+        StuntmanSocialJS.postScore(score);
+    }
+
+    private static void doArchievementChecks()
+    {
+        StuntmanSocialJS.unlockFirstJump();
+        if (score >= 10000)
+        {
+            StuntmanSocialJS.unlockEarn10k();
+        }
+        if (score >= 100000)
+        {
+            StuntmanSocialJS.unlockEarn100k();
+        }
+        int playCounter = getPlayCounter();
+        if (playCounter >= 100)
+        {
+            StuntmanSocialJS.unlockDie100();
+        }
+        if (playCounter >= 1000)
+        {
+            StuntmanSocialJS.unlockDie1000();
+        }
+    }
+
+    private static void showBuyMenuIfPlayedEnoughTimes()
+    {
+        if (getPlayCounter() >= 5 && !didShowBuyAlready() && !menu.buymenuNotAvailable)
+        {
+            menu.buymenu = true;
+            PlayerPrefs.SetInt("showed_buy", 1);
+        }
+    }
+
+    private static bool didShowBuyAlready()
+    {
+        return PlayerPrefs.GetInt("showed_buy", 0) == 1;
+    }
+
+    private static int getPlayCounter()
+    {
+        return PlayerPrefs.GetInt("plays", 0);
+    }
+
+    private static void increasePlayCounter()
+    {
+        int @int = PlayerPrefs.GetInt("plays", 0);
+        int num = @int + 1;
+        PlayerPrefs.SetInt("plays", num);
+    }
+
+    private static void stopEveryplayRecording()
+    {
+        if (Everyplay.IsRecording())
+        {
+            Everyplay.SetMetadata("money", (object)score);
+            Everyplay.StopRecording();
+            menu.showReplayButton = true;
+        }
+        else
+        {
+            menu.showReplayButton = false;
+        }
+    }
+
+    private static void setIsActiveOfPlayerControls(bool isActive)
+    {
+        mechanic mechanic = (mechanic)UnityEngine.Object.FindObjectOfType(typeof(mechanic));
+        GameObject gameObject = mechanic.playerControlls;
+        gameObject.SetActive(isActive);
+    }
+
+    public static void restart2()
+    {
+        setIsActiveOfPlayerControls(true);
+        menu.einblenden = false;
+        menu.ausblenden = true;
+        scorereset = scoredouble;
+        endscreen = false;
+        reset = true;
+        float num = bgmove.speed = bgmove.rewindspeed * (-1f);
+        score_gui score_gui = (score_gui)UnityEngine.Object.FindObjectOfType(typeof(score_gui));
+        score_gui.setVisibilityOfHighscoreBadge(false);
+    }
+
+    public virtual void Main()
+    {
+    }
+}

@@ -1,0 +1,24 @@
+using System;
+using UnityEngine;
+using Boo.Lang.Runtime;
+
+[Serializable]
+public class newgame_button : MonoBehaviour
+{
+    public virtual void Start()
+    {
+    }
+
+    public virtual void Update()
+    {
+    }
+
+    public virtual void OnMouseDown()
+    {
+        mechanic.restart2();
+    }
+
+    public virtual void Main()
+    {
+    }
+}

@@ -1,0 +1,24 @@
+using System;
+using UnityEngine;
+using Boo.Lang.Runtime;
+
+[Serializable]
+public class support_button : MonoBehaviour
+{
+    public virtual void Start()
+    {
+    }
+
+    public virtual void Update()
+    {
+    }
+
+    public virtual void OnMouseDown()
+    {
+        menu.buymenu = true;
+    }
+
+    public virtual void Main()
+    {
+    }
+}
