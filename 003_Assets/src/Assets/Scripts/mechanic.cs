@@ -129,11 +129,11 @@ public class mechanic : MonoBehaviour
         gameover = false;
         bgmove.speed = 1f;
         yield return new UnityEngine.WaitForSeconds(2f);
+        increasePlayCounter();
         doHighscoreChecks();
         doArchievementChecks();
         menu.einblenden = true;
         showBuyMenuIfPlayedEnoughTimes();
-        increasePlayCounter();
         stopEveryplayRecording();
         setIsActiveOfPlayerControls(false);
     }

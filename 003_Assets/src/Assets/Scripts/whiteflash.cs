@@ -8,7 +8,7 @@ public class whiteflash : MonoBehaviour
     public SpriteRenderer white;
 
     [NonSerialized]
-    public static bool flash = true;
+    public static bool flash;
 
     public float timer;
 
