@@ -169,7 +169,7 @@ namespace UnityEngine
             foreach (KeyValuePair<Object, Object> pair in copies.Where(p => p.Key is Component).ToList())
                 for (Type t = pair.Key.GetType(); t != typeof(Component); t = t.BaseType)
                     foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                        if (!f.IsNotSerialized) f.SetValue(pair.Value, pointInto(f.GetValue(pair.Key), copies));
+                        if (!f.IsDefined(typeof(NonSerializedAttribute))) f.SetValue(pair.Value, pointInto(f.GetValue(pair.Key), copies));
             copy.name = source.name + "(Clone)";
             copy.transform.position = position;
             copy.transform.rotation = rotation;
