@@ -166,7 +166,7 @@ namespace UnityEngine
             GameObject source = original as GameObject ?? ((Component)(Object)original).gameObject;
             var copies = new Dictionary<Object, Object>();
             GameObject copy = GameObject.Copy(source, copies);
-            foreach (KeyValuePair<Object, Object> pair in copies.Where(p => p.Key is Component).ToList())
+            foreach (KeyValuePair<Object, Object> pair in copies.Where(p => p.Key is Component))
                 for (Type t = pair.Key.GetType(); t != typeof(Component); t = t.BaseType)
                     foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                         if (!f.IsDefined(typeof(NonSerializedAttribute))) f.SetValue(pair.Value, pointInto(f.GetValue(pair.Key), copies));
@@ -263,7 +263,7 @@ namespace UnityEngine
         public void SendMessage(string methodName, object value)
         {
             object[] args = value == null ? new object[0] : new[] { value };
-            if (!Engine.Call(components.ToList(), methodName, args)) Debug.Log("SendMessage " + methodName + " has no receiver!");
+            if (!Engine.Call(components, methodName, args)) Debug.Log("SendMessage " + methodName + " has no receiver!");
         }
     }
 
@@ -399,10 +399,10 @@ namespace UnityEngine
 
         static void mouse(GameObject g, string method)
         {
-            if (g.activeInHierarchy) Call(g.components.ToList(), method, new object[0]);
+            if (g.activeInHierarchy) Call(g.components, method, new object[0]);
         }
 
-        internal static IEnumerable<T> Live<T>() where T : Component =>
+        internal static List<T> Live<T>() where T : Component =>
             GameObject.all.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<T>()).ToList();
 
         static bool alive(MonoBehaviour b) => !b.destroyed && b.gameObject.activeInHierarchy;
@@ -414,7 +414,7 @@ namespace UnityEngine
             Time.deltaTime = step * Time.timeScale;
             Time.time += Time.deltaTime;
             Time.realtimeSinceStartup += step;
-            var behaviours = Live<MonoBehaviour>().ToList();
+            var behaviours = Live<MonoBehaviour>();
             foreach (MonoBehaviour b in behaviours.Where(b => !b.started))
             {
                 b.started = true;
@@ -422,10 +422,10 @@ namespace UnityEngine
             }
             triggers();
             foreach (MonoBehaviour b in behaviours) if (alive(b)) Call(new[] { b }, "Update", new object[0]);
-            foreach (Routine r in routines.ToList())
+            var waiting = routines.ToList();
+            routines.Clear();
+            foreach (Routine r in waiting.Where(r => alive(r.owner)))
             {
-                routines.Remove(r);
-                if (!alive(r.owner)) continue;
                 if (r.frame < frame && Time.time >= r.until) Step(r);
                 else routines.Add(r);
             }
@@ -437,15 +437,15 @@ namespace UnityEngine
         // When two active colliders begin to overlap, each object's scripts get OnTriggerEnter2D with the other.
         static void triggers()
         {
-            var colliders = Live<Collider2D>().ToList();
+            var colliders = Live<Collider2D>();
             var now = new HashSet<(Collider2D, Collider2D)>();
             for (int i = 0; i < colliders.Count; i++)
                 for (int j = i + 1; j < colliders.Count; j++)
                     if (colliders[i].Overlaps(colliders[j])) now.Add((colliders[i], colliders[j]));
             foreach ((Collider2D a, Collider2D b) in now.Where(p => !touching.Contains(p)))
             {
-                if (a.gameObject.activeInHierarchy) Call(a.gameObject.components.ToList(), "OnTriggerEnter2D", new object[] { b });
-                if (b.gameObject.activeInHierarchy) Call(b.gameObject.components.ToList(), "OnTriggerEnter2D", new object[] { a });
+                if (a.gameObject.activeInHierarchy) Call(a.gameObject.components, "OnTriggerEnter2D", new object[] { b });
+                if (b.gameObject.activeInHierarchy) Call(b.gameObject.components, "OnTriggerEnter2D", new object[] { a });
             }
             touching = now;
         }
@@ -471,7 +471,7 @@ namespace UnityEngine
         internal static bool Call(IEnumerable<Component> components, string name, object[] args)
         {
             bool found = false;
-            foreach (MonoBehaviour b in components.OfType<MonoBehaviour>())
+            foreach (MonoBehaviour b in components.OfType<MonoBehaviour>().ToList())
             {
                 Type type = b.GetType();
                 if (!methods.TryGetValue((type, name), out MethodInfo m))
