@@ -75,7 +75,7 @@ namespace UnityEngine
 
     public static class Random
     {
-        static System.Random random = new System.Random();
+        static System.Random random = new System.Random(Environment.TickCount);
 
         // The host's seed, so that a run can be repeated.
         public static void InitState(int seed) => random = new System.Random(seed);
