@@ -67,9 +67,7 @@ public class menu : MonoBehaviour
 
 	public void Update()
 	{
-		float num = cammain.position.y + movey;
-		Vector3 vector = transform.position;
-		transform.position = vector with { y = num };
+		transform.position = transform.position with { y = cammain.position.y + movey };
 		if (einblenden)
 		{
 			sprite.enabled = true;

@@ -14,25 +14,22 @@ public class gewitter : MonoBehaviour
 
     public virtual void Update()
     {
-        float num = count;
-        float deltaTime = Time.deltaTime;
-        count = (float)(num + deltaTime);
-        if (!((double)count > 1.0))
+        count += Time.deltaTime;
+        if (count <= 1f)
         {
             return;
         }
-        Debug.Log((object)"MACHMICHRANDOM");
-        float num3 = UnityEngine.Random.Range(0, 10);
-        randomInt = num3;
-        if ((double)randomInt == 0.0)
+        Debug.Log("MACHMICHRANDOM");
+        randomInt = UnityEngine.Random.Range(0, 10);
+        if (randomInt == 0f)
         {
             createflash.flash = true;
         }
-        else if ((double)randomInt == 1.0)
+        else if (randomInt == 1f)
         {
             createflash2.flash = true;
         }
-        else if ((double)randomInt == 2.0)
+        else if (randomInt == 2f)
         {
             createflash3.flash = true;
         }

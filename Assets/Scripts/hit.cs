@@ -38,16 +38,14 @@ public class hit : MonoBehaviour
             org[ani].enabled = false;
             ani++;
         }
-        float num = Time.time;
-        ani = (int)(num / 0.5f);
-        int num2 = ani % org.Length;
-        ani = num2;
+        ani = (int)(Time.time / 0.5f);
+        ani %= org.Length;
         org[ani].enabled = true;
     }
 
     public virtual void OnTriggerEnter2D(Collider2D other)
     {
-        if (!(other.tag == "character"))
+        if (other.tag != "character")
         {
             return;
         }
@@ -56,9 +54,7 @@ public class hit : MonoBehaviour
         particlesys.enableEmission = true;
         mechanic.abweichung = mechanic.rest;
         StartCoroutine(buildworld.hitshake());
-        int num = UnityEngine.Random.Range(0, blood.Length);
-        int num2 = num;
-        blood[num2].enabled = true;
+        blood[UnityEngine.Random.Range(0, blood.Length)].enabled = true;
         mechanic.gameover = true;
         StartCoroutine(mechanic.restart());
     }

@@ -56,7 +56,7 @@ public class mechanic : MonoBehaviour
 
     public virtual void Update()
     {
-        float num = rest = cameramove.campos % 1.6f;
+        rest = cameramove.campos % 1.6f;
         segmentonair = (int)(cameramove.campos / 1.6f);
         segmentonair += 2;
         if (gameover)
@@ -70,7 +70,7 @@ public class mechanic : MonoBehaviour
             {
                 cameramove.gamespeed -= Time.deltaTime * 5f;
             }
-            if ((double)cameramove.gamespeed < 0.0)
+            if (cameramove.gamespeed < 0f)
             {
                 cameramove.gamespeed = 0f;
             }
@@ -78,18 +78,18 @@ public class mechanic : MonoBehaviour
         }
         if (!gameover)
         {
-            if (!((double)cameramove.gamespeed > 2.0) && (!((double)cameramove.gamespeed <= 1.0)))
+            if (cameramove.gamespeed <= 2f && cameramove.gamespeed > 1f)
             {
                 scoredouble += 2f * Time.deltaTime;
             }
             if (controller.special)
             {
                 scoredouble += multiplikator * Time.deltaTime;
-                if ((double)multiplikator <= 100.0)
+                if (multiplikator <= 100f)
                 {
                     multiplikator += Time.deltaTime * 500f;
                 }
-                else if ((double)multiplikator > 100.0)
+                else if (multiplikator > 100f)
                 {
                     multiplikator += Time.deltaTime * 10000f;
                 }
@@ -103,7 +103,7 @@ public class mechanic : MonoBehaviour
         if (reset)
         {
             scoredouble -= scorereset / 5f * Time.deltaTime;
-            if ((double)scoredouble < 1.0)
+            if (scoredouble < 1f)
             {
                 scoredouble = 0f;
             }
@@ -118,9 +118,7 @@ public class mechanic : MonoBehaviour
             controlInstructions.endInstructions();
         }
         camshake.reset = true;
-        int num = durchlauf;
-        int num2 = num + 1;
-        durchlauf = num2;
+        durchlauf++;
         buildworld.addend();
         ingame = false;
         yield return new UnityEngine.WaitForSeconds(2f);
@@ -140,10 +138,7 @@ public class mechanic : MonoBehaviour
     private static void doHighscoreChecks()
     {
         score_gui score_gui = (score_gui)UnityEngine.Object.FindObjectOfType(typeof(score_gui));
-        int @int = PlayerPrefs.GetInt("highscore", 0);
-        int num = score;
-        int num2 = @int;
-        if (num > num2)
+        if (score > PlayerPrefs.GetInt("highscore", 0))
         {
             score_gui.setVisibilityOfHighscoreBadge(true);
             PlayerPrefs.SetInt("highscore", score);
@@ -194,16 +189,14 @@ public class mechanic : MonoBehaviour
 
     private static void increasePlayCounter()
     {
-        int @int = PlayerPrefs.GetInt("plays", 0);
-        int num = @int + 1;
-        PlayerPrefs.SetInt("plays", num);
+        PlayerPrefs.SetInt("plays", PlayerPrefs.GetInt("plays", 0) + 1);
     }
 
     private static void stopEveryplayRecording()
     {
         if (Everyplay.IsRecording())
         {
-            Everyplay.SetMetadata("money", (object)score);
+            Everyplay.SetMetadata("money", score);
             Everyplay.StopRecording();
             menu.showReplayButton = true;
         }
@@ -216,8 +209,7 @@ public class mechanic : MonoBehaviour
     private static void setIsActiveOfPlayerControls(bool isActive)
     {
         mechanic mechanic = (mechanic)UnityEngine.Object.FindObjectOfType(typeof(mechanic));
-        GameObject gameObject = mechanic.playerControlls;
-        gameObject.SetActive(isActive);
+        mechanic.playerControlls.SetActive(isActive);
     }
 
     public static void restart2()
@@ -228,7 +220,7 @@ public class mechanic : MonoBehaviour
         scorereset = scoredouble;
         endscreen = false;
         reset = true;
-        float num = bgmove.speed = bgmove.rewindspeed * (-1f);
+        bgmove.speed = bgmove.rewindspeed * -1f;
         score_gui score_gui = (score_gui)UnityEngine.Object.FindObjectOfType(typeof(score_gui));
         score_gui.setVisibilityOfHighscoreBadge(false);
     }

@@ -19,41 +19,35 @@ public class moveX : MonoBehaviour
     public virtual void Start()
     {
         start = base.transform.position.x;
-        float num = end + start;
-        end = num;
+        end += start;
     }
 
     public virtual void Update()
     {
         float num = base.transform.position.x + speed * Time.deltaTime;
         Vector3 position = base.transform.position;
-        float num2;
-        position.x = (num2 = num);
-        Vector3 vector = base.transform.position = position;
+        position.x = num;
+        base.transform.position = position;
         if (speed > 0.0)
         {
-            if (!((double)base.transform.position.x <= (double)end))
+            if (base.transform.position.x > end)
             {
-                float num3 = start;
                 Vector3 position3 = base.transform.position;
-                float x;
-                position3.x = (x = num3);
-                Vector3 vector2 = base.transform.position = position3;
+                position3.x = start;
+                base.transform.position = position3;
             }
         }
         if (!(speed < 0.0))
         {
             return;
         }
-        if ((double)base.transform.position.x >= (double)end)
+        if (base.transform.position.x >= end)
         {
             return;
         }
-        float num4 = start;
         Vector3 position5 = base.transform.position;
-        float x2;
-        position5.x = (x2 = num4);
-        Vector3 vector3 = base.transform.position = position5;
+        position5.x = start;
+        base.transform.position = position5;
     }
 
     public virtual void Main()

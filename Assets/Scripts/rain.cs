@@ -14,11 +14,9 @@ public class rain : MonoBehaviour
 
     public virtual void Update()
     {
-        float y = cammain.position.y;
-        Vector3 position = base.transform.position;
-        float num;
-        position.y = (num = y);
-        Vector3 vector = base.transform.position = position;
+        Vector3 position = transform.position;
+        position.y = cammain.position.y;
+        transform.position = position;
     }
 
     public virtual void Main()

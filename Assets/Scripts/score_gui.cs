@@ -62,21 +62,19 @@ public class score_gui : MonoBehaviour
 
     public virtual void Update()
     {
-        float y = cammain.position.y;
-        Vector3 position = base.transform.position;
-        float num;
-        position.y = (num = y);
-        Vector3 vector = base.transform.position = position;
-        num = (this.num = mechanic.score);
-        digits[0] = this.num % 10;
-        digits[1] = (int)((double)(this.num / 10) % 10.0);
-        digits[2] = (int)((double)(this.num / 100) % 10.0);
-        digits[3] = (int)((double)(this.num / 1000) % 10.0);
-        digits[4] = (int)((double)(this.num / 10000) % 10.0);
-        digits[5] = (int)((double)(this.num / 100000) % 10.0);
-        digits[6] = (int)((double)(this.num / 1000000) % 10.0);
-        digits[7] = (int)((double)(this.num / 10000000) % 10.0);
-        digits[8] = (int)((double)(this.num / 100000000) % 10.0);
+        Vector3 position = transform.position;
+        position.y = cammain.position.y;
+        transform.position = position;
+        num = mechanic.score;
+        digits[0] = num % 10;
+        digits[1] = num / 10 % 10;
+        digits[2] = num / 100 % 10;
+        digits[3] = num / 1000 % 10;
+        digits[4] = num / 10000 % 10;
+        digits[5] = num / 100000 % 10;
+        digits[6] = num / 1000000 % 10;
+        digits[7] = num / 10000000 % 10;
+        digits[8] = num / 100000000 % 10;
         s0[digitsold[0]].enabled = false;
         s1[digitsold[1]].enabled = false;
         s2[digitsold[2]].enabled = false;
@@ -104,7 +102,7 @@ public class score_gui : MonoBehaviour
         digitsold[6] = digits[6];
         digitsold[7] = digits[7];
         digitsold[8] = digits[8];
-        if ((double)mechanic.multiplikator < 1.0)
+        if (mechanic.multiplikator < 1f)
         {
             bonus[0].enabled = false;
             bonus[1].enabled = false;
@@ -112,7 +110,7 @@ public class score_gui : MonoBehaviour
             bonus[3].enabled = false;
             bonus[4].enabled = false;
         }
-        else if ((double)mechanic.multiplikator > 1.0 && !((double)mechanic.multiplikator >= 100.0))
+        else if (mechanic.multiplikator > 1f && mechanic.multiplikator < 100f)
         {
             bonus[0].enabled = true;
             bonus[1].enabled = false;
@@ -120,7 +118,7 @@ public class score_gui : MonoBehaviour
             bonus[3].enabled = false;
             bonus[4].enabled = false;
         }
-        else if ((double)mechanic.multiplikator > 100.0 && !((double)mechanic.multiplikator >= 1000.0))
+        else if (mechanic.multiplikator > 100f && mechanic.multiplikator < 1000f)
         {
             bonus[0].enabled = false;
             bonus[1].enabled = true;
@@ -128,7 +126,7 @@ public class score_gui : MonoBehaviour
             bonus[3].enabled = false;
             bonus[4].enabled = false;
         }
-        else if ((double)mechanic.multiplikator > 1000.0 && !((double)mechanic.multiplikator >= 2000.0))
+        else if (mechanic.multiplikator > 1000f && mechanic.multiplikator < 2000f)
         {
             bonus[0].enabled = false;
             bonus[1].enabled = false;
@@ -136,7 +134,7 @@ public class score_gui : MonoBehaviour
             bonus[3].enabled = false;
             bonus[4].enabled = false;
         }
-        else if ((double)mechanic.multiplikator > 2000.0 && !((double)mechanic.multiplikator >= 3000.0))
+        else if (mechanic.multiplikator > 2000f && mechanic.multiplikator < 3000f)
         {
             bonus[0].enabled = false;
             bonus[1].enabled = false;
@@ -144,7 +142,7 @@ public class score_gui : MonoBehaviour
             bonus[3].enabled = true;
             bonus[4].enabled = false;
         }
-        else if ((double)mechanic.multiplikator > 3000.0 && !((double)mechanic.multiplikator >= 4000.0))
+        else if (mechanic.multiplikator > 3000f && mechanic.multiplikator < 4000f)
         {
             bonus[0].enabled = false;
             bonus[1].enabled = false;

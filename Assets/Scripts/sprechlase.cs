@@ -12,7 +12,6 @@ public class sprechlase : MonoBehaviour
     public virtual void Start()
     {
         int num = 0;
-        num = 0;
         while (num < sprechblase1.Length)
         {
             sprechblase1[num].enabled = false;
@@ -33,17 +32,15 @@ public class sprechlase : MonoBehaviour
 
     public virtual IEnumerator speak()
     {
-        int blase1 = 0;
-        int blase2 = 0;
-        blase1 = UnityEngine.Random.Range(0, sprechblase1.Length);
-        blase2 = UnityEngine.Random.Range(0, sprechblase2.Length);
-        yield return (object)new UnityEngine.WaitForSeconds(3f);
+        int blase1 = UnityEngine.Random.Range(0, sprechblase1.Length);
+        int blase2 = UnityEngine.Random.Range(0, sprechblase2.Length);
+        yield return new UnityEngine.WaitForSeconds(3f);
         sprechblase1[blase1].enabled = true;
-        yield return (object)new UnityEngine.WaitForSeconds(1f);
+        yield return new UnityEngine.WaitForSeconds(1f);
         sprechblase1[blase1].enabled = false;
-        yield return (object)new UnityEngine.WaitForSeconds(0.25f);
+        yield return new UnityEngine.WaitForSeconds(0.25f);
         sprechblase2[blase2].enabled = true;
-        yield return (object)new UnityEngine.WaitForSeconds(1f);
+        yield return new UnityEngine.WaitForSeconds(1f);
         sprechblase2[blase2].enabled = false;
     }
 

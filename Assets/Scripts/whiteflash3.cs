@@ -24,17 +24,13 @@ public class whiteflash3 : MonoBehaviour
         {
             return;
         }
-        float y = cammain.position.y;
-        Vector3 position = base.transform.position;
-        float num;
-        position.y = (num = y);
-        Vector3 vector = base.transform.position = position;
+        Vector3 position = transform.position;
+        position.y = cammain.position.y;
+        transform.position = position;
         white.enabled = true;
-        float num2 = timer;
-        float deltaTime = Time.deltaTime;
-        timer = (float)(num2 + deltaTime);
-        Color color = this.white.color = Color.Lerp(UnityEngine.Color.white, new Color(1f, 1f, 1f, 0f), timer);
-        if (!((double)timer > 1.0))
+        timer += Time.deltaTime;
+        white.color = Color.Lerp(Color.white, new Color(1f, 1f, 1f, 0f), timer);
+        if (timer <= 1f)
         {
             return;
         }
