@@ -56,8 +56,8 @@ public class mechanic : MonoBehaviour
 
     public virtual void Update()
     {
-        rest = cameramove.campos % 1.6f;
-        segmentonair = (int)(cameramove.campos / 1.6f);
+        rest = cameramove.campos % -buildworld.abstand;
+        segmentonair = (int)(cameramove.campos / -buildworld.abstand);
         segmentonair += 2;
         if (gameover)
         {

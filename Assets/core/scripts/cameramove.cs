@@ -25,7 +25,7 @@ public class cameramove : MonoBehaviour {
 
 		//end
 		if(mechanic.endscreen) {
-			float intx = Mathf.Lerp(transform.position.y, buildworld.aktuell*-1.6f,  Time.deltaTime*2);
+			float intx = Mathf.Lerp(transform.position.y, buildworld.aktuell*buildworld.abstand,  Time.deltaTime*2);
 			Vector3 mpos = transform.position;
 			mpos.y = intx;
 			transform.position = mpos;
