@@ -212,7 +212,7 @@ public class mechanic : MonoBehaviour
         mechanic.playerControlls.SetActive(isActive);
     }
 
-    public static void restart2()
+    public static void startNewGame()
     {
         setIsActiveOfPlayerControls(true);
         menu.einblenden = false;

@@ -14,7 +14,7 @@ public class newgame_button : MonoBehaviour
 
     public virtual void OnMouseDown()
     {
-        mechanic.restart2();
+        mechanic.startNewGame();
     }
 
     public virtual void Main()
