@@ -25,9 +25,9 @@ public class cameramove : MonoBehaviour {
 
 		//end
 		if(mechanic.endscreen) {
-			float intx = Mathf.Lerp(transform.position.y, buildworld.aktuell*buildworld.abstand,  Time.deltaTime*2);
+			float inty = Mathf.Lerp(transform.position.y, buildworld.aktuell*buildworld.abstand,  Time.deltaTime*2);
 			Vector3 mpos = transform.position;
-			mpos.y = intx;
+			mpos.y = inty;
 			transform.position = mpos;
             bgmove.speed= Mathf.Lerp(bgmove.speed,0, Time.deltaTime);
 		}
@@ -36,9 +36,9 @@ public class cameramove : MonoBehaviour {
 
         //reset
         if (mechanic.reset) {
-		float intx = Mathf.Lerp(transform.position.y, 0,  Time.deltaTime);
+		float inty = Mathf.Lerp(transform.position.y, 0,  Time.deltaTime);
 		Vector3 mpos = transform.position;
-		mpos.y = intx;
+		mpos.y = inty;
 		transform.position = mpos;
         bgmove.speed= Mathf.Lerp(bgmove.speed,0, Time.deltaTime);
         if (transform.position.y > -0.1f) {

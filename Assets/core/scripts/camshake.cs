@@ -53,9 +53,9 @@ transform.position = cpos;
     public void Reset(){
     shake_intensity=0;
     
-		float intz = cameramove.positiony;
+		float inty = cameramove.positiony;
 		Vector3 cpos = cammain.position;
-		cpos.y = intz;
+		cpos.y = inty;
 		cammain.position = cpos;
     float intx = 0;
     Vector3 cpos2 = cammain.position;
