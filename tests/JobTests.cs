@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Xunit;
 
-// One short test a job of the game (../shared/design.md), each played through the example.
+// One short test for each thing the game does, each played through the example.
 public class JobTests
 {
     [Fact]

@@ -5,7 +5,7 @@ using System.Linq;
 using com.amazon.device.iap.cpt;
 using Xunit;
 
-// The rules that the jobs rest on.
+// The rules that the game rests on.
 public class RuleTests
 {
     [Fact]
